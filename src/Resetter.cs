@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Reset zone. It puts the ball back at the stored position, clears its velocity and stops any
+/// boost.
+/// </summary>
+public class Resetter : MonoBehaviour {
+
+	/// <summary>
+	/// This is static, so it is shared with Force and WinCondition and lasts across all holes.
+	/// </summary>
+	public static Vector3 originalPos;
+
+	// Use this for initialization
+	void Start () {
+		Resetter.originalPos = new Vector3 (GameObject.FindWithTag ("Ball").transform.position.x, GameObject.FindWithTag ("Ball").transform.position.y, GameObject.FindWithTag ("Ball").transform.position.z);  
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnTriggerEnter (Collider other){
+		if (other == GameObject.FindWithTag ("Ball").GetComponent<SphereCollider> ()) {
+			reset ();
+		}
+	}
+
+	public void reset(){
+		GameObject.FindWithTag ("Ball").transform.position =  Resetter.originalPos;
+		GameObject.FindWithTag ("Ball").GetComponent<Ballspeed> ().rb.velocity = new Vector3 (0.0f, 0.0f, 0.0f);
+		// Only the first object tagged Accelerator is stopped; other pads keep running.
+		if(GameObject.FindWithTag("Accelerator")!=null){
+			GameObject.FindWithTag ("Accelerator").GetComponent<Accelerator> ().setSpeedUpToFalse ();
+		}
+	}
+}
