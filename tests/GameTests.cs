@@ -82,6 +82,16 @@ public class GameTests {
 		return bird;
 	}
 
+	// The rating display after its first frame of showing this rating.
+	static birdScoreScript Show (string rating) {
+		birdScoreScript bird = Rating ();
+		PlayerLoop.Step ();
+		bird.currentBird = rating;
+		bird.won = true;
+		PlayerLoop.Step ();
+		return bird;
+	}
+
 	// The cup with all that it reads and writes; the collider given, else the ball's, enters it.
 	static birdScoreScript Cup (int par, int swings, Collider other = null) {
 		Rigidbody rb = Ball ();
@@ -228,11 +238,7 @@ public class GameTests {
 
 	[Fact]
 	public void The_rating_sprite_shows_and_grows_for_100_frames_then_hides_at_its_old_scale () {
-		birdScoreScript bird = Rating ();
-		PlayerLoop.Step ();
-		bird.currentBird = "Eagle";
-		bird.won = true;
-		PlayerLoop.Step ();
+		birdScoreScript bird = Show ("Eagle");
 		CanvasGroup group = bird.GetComponent<CanvasGroup> ();
 		Assert.Equal ("eagle", bird.image.sprite.name);
 		Assert.Equal (1, group.alpha);
@@ -248,12 +254,7 @@ public class GameTests {
 
 	[Fact]
 	public void Any_other_rating_shows_the_overBogey_sprite () {
-		birdScoreScript bird = Rating ();
-		PlayerLoop.Step ();
-		bird.currentBird = "5x Bogey...";
-		bird.won = true;
-		PlayerLoop.Step ();
-		Assert.Equal ("overBogey", bird.image.sprite.name);
+		Assert.Equal ("overBogey", Show ("5x Bogey...").image.sprite.name);
 	}
 
 	[Fact]
