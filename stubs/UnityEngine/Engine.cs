@@ -118,9 +118,7 @@ namespace UnityEngine {
 
 		static void Each (string message) {
 			foreach (GameObject g in GameObject.scene.ToArray ())
-				foreach (Component c in g.components.ToArray ())
-					if (c is MonoBehaviour)
-						Call (c, message, null);
+				g.SendMessage (message, null);
 		}
 
 		// The scripts' messages are private, so they are found by reflection.
