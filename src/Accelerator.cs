@@ -23,6 +23,8 @@ public class Accelerator : MonoBehaviour {
 		// Another trigger collider on the ball will not match; only its SphereCollider starts the
 		// boost.
 		if (other == GameObject.FindWithTag("Ball").GetComponent<SphereCollider>()) {
+			// Entering again restarts the boost, so one loop and one stop timer run.
+			StopAllCoroutines();
 			speedUp = true;
 			StartCoroutine(DelayedSpeedup());
 			StartCoroutine(StopSpeedup());

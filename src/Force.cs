@@ -20,6 +20,7 @@ public class Force : MonoBehaviour {
 	float dist;
 	float y;
 	int counter;
+	bool jump;
 	
 	void Start() {
 
@@ -29,17 +30,23 @@ public class Force : MonoBehaviour {
 		line.SetPosition (0, pos1.position);
 		line.SetPosition (1, pos2.position);
 	}
+	// A frame may have no fixed step, so Update keeps each Jump press for the next one.
+	void Update () {
+		if (Input.GetButtonDown ("Jump"))
+			jump = true;
+	}
 	void FixedUpdate () {
 
         counter += 1;
         y = speed * Input.GetAxis ("Mouse Y");
 		// Needing more than 100 fixed steps since the last toggle blocks repeated presses and
 		// double counts.
-		if (Input.GetButtonDown ("Jump") && counter > 100) {
+		if (jump && counter > 100) {
 			swings += 1;
 			down = !down;
 			counter = 0;
 		}
+		jump = false;
 		
 		if (down)
 			StartCoroutine(ExecuteAfterTime(1.0f));
@@ -55,6 +62,9 @@ public class Force : MonoBehaviour {
     IEnumerator ExecuteAfterTime(float time)
     {
         yield return new WaitForSeconds(time);
+        // A wait started before the shot or a cancel does nothing once charging has ended.
+        if (!down)
+            yield break;
 
         float vertical = Input.GetAxis("Mouse Y");
         //Power down

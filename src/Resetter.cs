@@ -30,9 +30,9 @@ public class Resetter : MonoBehaviour {
 	public void reset(){
 		GameObject.FindWithTag ("Ball").transform.position =  Resetter.originalPos;
 		GameObject.FindWithTag ("Ball").GetComponent<Ballspeed> ().rb.velocity = new Vector3 (0.0f, 0.0f, 0.0f);
-		// Only the first object tagged Accelerator is stopped; other pads keep running.
 		if(GameObject.FindWithTag("Accelerator")!=null){
-			GameObject.FindWithTag ("Accelerator").GetComponent<Accelerator> ().setSpeedUpToFalse ();
+			foreach (GameObject pad in GameObject.FindGameObjectsWithTag ("Accelerator"))
+				pad.GetComponent<Accelerator> ().setSpeedUpToFalse ();
 		}
 	}
 }

@@ -147,6 +147,7 @@ public class GameTests {
 		PlayerLoop.Step (100);
 		Input.Press ("Jump");
 		Input.SetAxis ("Mouse Y", 1);
+		PlayerLoop.Step (1, 0);
 		PlayerLoop.Step (50);
 		Assert.Equal (1, force.swings);
 		Assert.Equal (0, Length (force));

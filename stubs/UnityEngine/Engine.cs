@@ -38,6 +38,10 @@ namespace UnityEngine {
 			return scene.Find (g => g.tag == tag);
 		}
 
+		public static GameObject[] FindGameObjectsWithTag (string tag) {
+			return scene.FindAll (g => g.tag == tag).ToArray ();
+		}
+
 		// Calls the method of that name on each script of this object, as the engine raises
 		// OnTriggerEnter.
 		public void SendMessage (string methodName, object value) {
@@ -58,7 +62,11 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Component {
 		public void StartCoroutine (IEnumerator routine) {
-			PlayerLoop.Resume (routine);
+			PlayerLoop.Resume (this, routine);
+		}
+
+		public void StopAllCoroutines () {
+			PlayerLoop.waiting.RemoveAll (w => w.owner == this);
 		}
 
 		public static void print (object message) {
@@ -66,29 +74,32 @@ namespace UnityEngine {
 		}
 	}
 
-	// The host side's player loop and clock: one fixed step a frame.
+	// The host side's player loop and clock: one fixed step a frame, unless the host asks for
+	// another count, such as none in a fast frame.
 	public static class PlayerLoop {
 		internal static List<Component> starting = new List<Component> ();
-		static List<(IEnumerator routine, int due)> waiting = new List<(IEnumerator, int)> ();
+		internal static List<(MonoBehaviour owner, IEnumerator routine, int due)> waiting = new List<(MonoBehaviour, IEnumerator, int)> ();
 		static int frame;
 
-		public static void Step (int frames = 1) {
+		public static void Step (int frames = 1, int fixedSteps = 1) {
 			for (int i = 0; i < frames; i++) {
 				frame++;
 				List<Component> first = new List<Component> (starting);
 				starting.Clear ();
 				first.ForEach (s => Call (s, "Awake", null));
 				first.ForEach (s => Call (s, "Start", null));
-				Each ("FixedUpdate");
-				foreach (GameObject g in GameObject.scene) {
-					Rigidbody body = g.GetComponent<Rigidbody> ();
-					if (body != null)
-						g.transform.position += body.velocity * Time.deltaTime;
+				for (int f = 0; f < fixedSteps; f++) {
+					Each ("FixedUpdate");
+					foreach (GameObject g in GameObject.scene) {
+						Rigidbody body = g.GetComponent<Rigidbody> ();
+						if (body != null)
+							g.transform.position += body.velocity * Time.deltaTime;
+					}
 				}
 				Each ("Update");
 				foreach (var w in waiting.FindAll (w => w.due <= frame)) {
-					waiting.Remove (w);
-					Resume (w.routine);
+					if (waiting.Remove (w))
+						Resume (w.owner, w.routine);
 				}
 				Each ("LateUpdate");
 				Input.pressed.Clear ();
@@ -109,10 +120,10 @@ namespace UnityEngine {
 		}
 
 		// Runs a coroutine up to its next WaitForSeconds, and keeps it until that many frames pass.
-		internal static void Resume (IEnumerator routine) {
+		internal static void Resume (MonoBehaviour owner, IEnumerator routine) {
 			if (routine.MoveNext ()) {
 				float seconds = ((WaitForSeconds)routine.Current).seconds;
-				waiting.Add ((routine, frame + (int)Math.Ceiling (seconds / Time.deltaTime - 0.001f)));
+				waiting.Add ((owner, routine, frame + (int)Math.Ceiling (seconds / Time.deltaTime - 0.001f)));
 			}
 		}
 
