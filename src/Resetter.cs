@@ -30,9 +30,7 @@ public class Resetter : MonoBehaviour {
 	public void reset(){
 		GameObject.FindWithTag ("Ball").transform.position =  Resetter.originalPos;
 		GameObject.FindWithTag ("Ball").GetComponent<Ballspeed> ().rb.velocity = new Vector3 (0.0f, 0.0f, 0.0f);
-		if(GameObject.FindWithTag("Accelerator")!=null){
-			foreach (GameObject pad in GameObject.FindGameObjectsWithTag ("Accelerator"))
-				pad.GetComponent<Accelerator> ().setSpeedUpToFalse ();
-		}
+		foreach (GameObject pad in GameObject.FindGameObjectsWithTag ("Accelerator"))
+			pad.GetComponent<Accelerator> ().setSpeedUpToFalse ();
 	}
 }
