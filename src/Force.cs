@@ -100,8 +100,7 @@ public class Force : MonoBehaviour {
             down = false;
             // The force grows very fast with length: at dist 1, sqrt(sqrt(100)) ≈ 3.16, and
             // 4.5^3.16 ≈ 116.
-            float temp = Mathf.Pow(power, Mathf.Sqrt(Mathf.Sqrt(dist * 100)));
-            ball.AddRelativeForce(0, 0, temp);
+            ball.AddRelativeForce(0, 0, Mathf.Pow(power, Mathf.Sqrt(Mathf.Sqrt(dist * 100))));
             pos2.position = pos1.position;
         }
     }
