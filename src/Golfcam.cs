@@ -15,7 +15,7 @@ public class Golfcam : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Cursor.visible = false;
-		Camera.main.transform.position  = new Vector3(empty.position.x,empty.position.y,empty.position.z);
+		Camera.main.transform.position = empty.position;
 		Camera.main.transform.position -= transform.forward * 3.0f;
 	}
 	

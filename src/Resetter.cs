@@ -13,7 +13,7 @@ public class Resetter : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		Resetter.originalPos = new Vector3 (GameObject.FindWithTag ("Ball").transform.position.x, GameObject.FindWithTag ("Ball").transform.position.y, GameObject.FindWithTag ("Ball").transform.position.z);  
+		Resetter.originalPos = GameObject.FindWithTag ("Ball").transform.position;
 	}
 	
 	// Update is called once per frame
@@ -29,7 +29,7 @@ public class Resetter : MonoBehaviour {
 
 	public void reset(){
 		GameObject.FindWithTag ("Ball").transform.position =  Resetter.originalPos;
-		GameObject.FindWithTag ("Ball").GetComponent<Ballspeed> ().rb.velocity = new Vector3 (0.0f, 0.0f, 0.0f);
+		GameObject.FindWithTag ("Ball").GetComponent<Ballspeed> ().rb.velocity = Vector3.zero;
 		foreach (GameObject pad in GameObject.FindGameObjectsWithTag ("Accelerator"))
 			pad.GetComponent<Accelerator> ().setSpeedUpToFalse ();
 	}
