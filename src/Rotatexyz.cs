@@ -22,10 +22,10 @@ public class Rotatexyz : MonoBehaviour {
 	void Update () {
 		transform.rotation = Quaternion.Euler(x,y,z);
 		if (x1)
-			x += 1.0f * speed;
+			x += speed;
 		if (y1)
-			y += 1.0f * speed;
+			y += speed;
 		if (z1)
-			z += 1.0f * speed;
+			z += speed;
 	}
 }

@@ -22,6 +22,6 @@ public class drehen : MonoBehaviour {
 	void Update () {
 		transform.rotation = Quaternion.Euler(rotationVector);
 		
-		rotationVector.z += 1.0f * speed;
+		rotationVector.z += speed;
 	}
 }
